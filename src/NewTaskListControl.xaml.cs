@@ -83,12 +83,13 @@ namespace DailyTask
         }
 
         /// <summary>
-        /// Only hands the task over through App.NavigateParameter; this method does no navigation
-        /// itself.
+        /// Hands the task over through App.NavigateParameter and opens TaskEdit through the root
+        /// frame.
         /// </summary>
         private void Edit(NormalDailyTask task)
         {
             App.NavigateParameter = task;
+            (App.Current as App).RootFrame.Navigate(new Uri("/TaskEdit.xaml", UriKind.Relative));
         }
 
 

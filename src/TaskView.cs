@@ -119,7 +119,8 @@ namespace DailyTask
         }
 
         /// <summary>
-        /// The item menu is shown only for normal tasks; reverse tasks get no menu.
+        /// Shows the menu items other than complete only for normal tasks; complete shows for every
+        /// task, and a reverse task's complete goes to DoReverseCommands.
         /// </summary>
         public Visibility MenuVisibility
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
@@ -38,5 +39,28 @@ namespace DailyTask
                  MessageBox.Show("db created");
             }
         }
+
+        /// <summary>
+        /// Opens NormalCompletedTask on the completed tasks of the range, titled with the link's text.
+        /// </summary>
+        private void ShowCompletedTasks(object link, TaskTimeRange range)
+        {
+            App.NavigateParameter = new NormalCompletedTaskParameters()
+            {
+                Title = (string)((HyperlinkButton)link).Content,
+                SelectParam = new TaskSelectParameters() { Type = TaskSelectType.Completed, TimeRange = range }
+            };
+            NavigationService.Navigate(new Uri("/NormalCompletedTask.xaml", UriKind.Relative));
+        }
+
+        private void lnkYesterday_Click(object sender, RoutedEventArgs e) { ShowCompletedTasks(sender, TaskTimeRange.Yesterday); }
+
+        private void lnkThisWeek_Click(object sender, RoutedEventArgs e) { ShowCompletedTasks(sender, TaskTimeRange.ThisWeek); }
+
+        private void lnkLastWeek_Click(object sender, RoutedEventArgs e) { ShowCompletedTasks(sender, TaskTimeRange.LastWeek); }
+
+        private void lnkThisMonth_Click(object sender, RoutedEventArgs e) { ShowCompletedTasks(sender, TaskTimeRange.ThisMonth); }
+
+        private void lnkLastMonth_Click(object sender, RoutedEventArgs e) { ShowCompletedTasks(sender, TaskTimeRange.LastMonth); }
     }
 }
