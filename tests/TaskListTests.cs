@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows;
-using DailyTask;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
