@@ -18,6 +18,11 @@ namespace DailyTask
         // 当用户导航到此页面时执行。
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
+            // Back from a time picker: keep what the user has typed.
+            if (this.DataContext != null)
+            {
+                return;
+            }
             // The task comes from App.NavigateParameter, set by the list's edit command.
             NormalDailyTask task = App.NavigateParameter as NormalDailyTask; ;
             TaskView taskView = new TaskView(task);
@@ -59,8 +64,8 @@ namespace DailyTask
         /// </summary>
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
         {
-            // Compares the type of the event arguments, not the page being navigated to.
-            if (e.GetType() != typeof(TimePickerPage))
+            // Opening a time picker is not leaving the page.
+            if (!(e.Content is TimePickerPage))
             {
                 SaveTask();
             }
