@@ -37,7 +37,7 @@ namespace DailyTask
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
             Microsoft.Phone.Controls.MenuItem item = (Microsoft.Phone.Controls.MenuItem)sender;
-            string commandParameter = ((item.CommandParameter)).ToString();
+            string commandParameter = item.CommandParameter.ToString();
             object taskObj = GetTask(item);
             // Anything that is not a NormalDailyTask is handled as a ReverseDailyTask.
             if (taskObj is NormalDailyTask)
@@ -71,7 +71,7 @@ namespace DailyTask
 
         private static object GetTask(Microsoft.Phone.Controls.MenuItem item)
         {
-            TaskView taskView = (TaskView)((System.Windows.FrameworkElement)item).DataContext;
+            TaskView taskView = (TaskView)item.DataContext;
             return taskView.TaskObject;
         }
 
