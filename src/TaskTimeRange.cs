@@ -31,7 +31,7 @@ namespace DailyTask
             DateTime beginOfWeek = GetBeginTimeOfDay(dt).AddDays((int)week * -1 + 1);
             // Sunday has value 0, so the shift of +1 would land on the next Monday; stepping back
             // 7 days gives the Monday before.
-            if ((int)week == 0)
+            if (week == DayOfWeek.Sunday)
             {
                 beginOfWeek = beginOfWeek.AddDays(-7);
             }
