@@ -17,7 +17,7 @@ namespace DailyTask
         // 当用户导航到此页面时执行。
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
-            NormalDailyTask task = App.NavigateParameter as NormalDailyTask; ;
+            NormalDailyTask task = App.NavigateParameter as NormalDailyTask;
             TaskView taskView = new TaskView(task);
             this.DataContext = null;
             this.DataContext = taskView;

@@ -24,7 +24,7 @@ namespace DailyTask
                 return;
             }
             // The task comes from App.NavigateParameter, set by the list's edit command.
-            NormalDailyTask task = App.NavigateParameter as NormalDailyTask; ;
+            NormalDailyTask task = App.NavigateParameter as NormalDailyTask;
             TaskView taskView = new TaskView(task);
             this.DataContext = null;
             this.DataContext = taskView;
