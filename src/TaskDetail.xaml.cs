@@ -51,12 +51,12 @@ namespace DailyTask
         {
             lspStatus.Items.Clear();
             ListPickerItem item;
-            foreach (var item1 in status)
+            foreach (var value in status)
             {
                 item = new ListPickerItem();
 
-                item.Tag = item1;
-                item.Content = EnumExtensions.ToDescription(item1);
+                item.Tag = value;
+                item.Content = EnumExtensions.ToDescription(value);
                 lspStatus.Items.Add(item);
             }
         }
